@@ -1,0 +1,14 @@
+namespace DallaTix.Home.TabNews
+{
+    /// <summary>
+    /// Kinds by which news items are sorted.
+    /// </summary>
+    public enum InfoType
+    {
+        NEWS,
+        EVENT,
+        FORMATION,
+        SERVICE,
+        ANNOUNCEMENTS
+    }
+}

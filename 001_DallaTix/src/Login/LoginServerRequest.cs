@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Threading.Tasks;
+using DallaTix.Server;
+
+namespace DallaTix.Login
+{
+    public static class LoginServerRequest
+    {
+        const string LOGIN_URL = "login2";
+
+        public static async Task<LoginResponse> Login(string username, string password)
+        {
+            var url = "https://www.members-portal.example/wp-json/app/v1/login2";
+            var parameters = new Dictionary<string, string>
+            {
+                { "u", WebUtility.UrlEncode(username) },
+                { "p", WebUtility.UrlEncode(password) },
+            };
+
+            var response = await ServerRequest.Instance.Get<LoginResponse>(url, parameters, false);
+            return response;
+        }
+    }
+}
