@@ -1,3 +1,5 @@
+#pragma warning disable 1591
+
 namespace DallaTix.Droid
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.0.99")]
@@ -6,6 +8,16 @@ namespace DallaTix.Droid
         static Resource()
         {
             global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+        }
+        
+        public partial class Style {
+            
+            static Style() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private Style() {
+            }
         }
     }
 }

@@ -1,4 +1,6 @@
 using DallaTix.Home.TabGroups;
+using FendaDor = DallaTix.Objects.Groups.UIPGroup;
+using DallaTix.Objects.Groups;
 using Xamarin.Forms;
 
 namespace DallaTix.Utils

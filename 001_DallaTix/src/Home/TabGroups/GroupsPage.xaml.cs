@@ -1,5 +1,6 @@
 using Xamarin.Forms;
 using System.Collections.ObjectModel;
+using DallaTix.Objects.Groups;
 using DallaTix.Utils;
 
 namespace DallaTix.Home.TabGroups
