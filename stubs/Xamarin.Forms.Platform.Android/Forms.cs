@@ -74,7 +74,7 @@ namespace Xamarin.Forms
 
         public Color GetNamedColor(string name) => Color.Default;
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync(uri);
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => new FilesDirStorage();
         public void OpenUriAction(Uri uri) => Console.WriteLine($"[Android] apre {uri}");
 
         public void StartTimer(TimeSpan interval, Func<bool> callback)
@@ -89,6 +89,19 @@ namespace Xamarin.Forms
 
         public void QuitApplication() => Environment.Exit(0);
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(new Size(0, 0));
+    }
+
+    /// <summary>The app's files folder, where Xamarin.Forms caches downloaded images.</summary>
+    class FilesDirStorage : IIsolatedStorageFile
+    {
+        static string Full(string path) => Path.Combine(Forms.FilesDir, path);
+
+        public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
     }
 
     /// <summary>A text screen has no frames: each animation step runs as soon as the main loop is free.</summary>

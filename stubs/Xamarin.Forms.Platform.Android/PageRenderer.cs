@@ -27,7 +27,7 @@ namespace Xamarin.Forms.Platform.Android
             var tabbed = page as TabbedPage;
             var current = tabbed?.CurrentPage ?? page;
             foreach (var item in page.ToolbarItems.Concat(tabbed != null ? current.ToolbarItems : Enumerable.Empty<ToolbarItem>()))
-                screen.WriteLine(Tap(_ => ((IMenuItemController)item).Activate()) + " " + (item.Text ?? item.IconImageSource?.ToString()));
+                screen.WriteLine(Tap(_ => ((IMenuItemController)item).Activate()) + " " + (item.Text ?? ImageName(item.IconImageSource)));
             if (tabbed != null)
                 screen.WriteLine(string.Join("  ", tabbed.Children.Select(tab =>
                     Tap(_ => tabbed.CurrentPage = tab) + (tab == current ? " *" : " ") + tab.Title)));

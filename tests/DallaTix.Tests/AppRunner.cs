@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using DallaTix.Server;
 using System.Resources;
 using Xunit;
 
@@ -13,6 +17,20 @@ namespace DallaTix.Tests
     /// </summary>
     public static class AppRunner
     {
+        public static readonly string BaseUrl;
+
+        /// <summary>The web API stand-in, on a free port of this machine, for every test.</summary>
+        static AppRunner()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            new ApiServer(port, Path.Combine(AppContext.BaseDirectory, "data")).Start();
+            BaseUrl = $"http://127.0.0.1:{port}{ApiServer.ApiPath}";
+            Environment.SetEnvironmentVariable("DALLATIX_BASE_URL", BaseUrl);
+        }
+
         static readonly ResourceManager strings = new ResourceManager("DallaTix.Languages.Lang", typeof(App).Assembly);
 
         public static string Lang(string key, params object[] args) => string.Format(strings.GetString(key), args);
@@ -20,6 +38,9 @@ namespace DallaTix.Tests
         /// <summary>A new device: nothing stored by an earlier run.</summary>
         public static void NewDevice() =>
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "dallatix-tests", Guid.NewGuid().ToString()));
+
+        public static string LogIn(string username = "mario.rossi", string password = "Prova2026!", params string[] then) =>
+            Run(new[] { "1 " + username, "2 " + password, "3" }.Concat(then).ToArray());
 
         public static string Run(params string[] lines)
         {

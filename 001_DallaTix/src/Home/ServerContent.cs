@@ -10,7 +10,7 @@ namespace DallaTix.Home
     public class HomeDataManager
     {
         //setup links
-        const string SERVER_URL = "https://www.association.example/wp-json/app/v1/";
+        static string SERVER_URL => Utils.AppConfig.BASE_URL;
         const string CONVENTIONS_CATEGORY_URL = "cat-convenzioni/";
         const string CONVENTIONS_URL = "convenzioni/";
         const string FORMATIONS_CATEGORY_URL = "cat-formazione/";

@@ -14,6 +14,9 @@ namespace DallaTix.Login
                 Model = JsonConvert.DeserializeObject<LoginResponseModel>(serverResponse);
             }
         }
+
+        public LoginResponse(int code, string error) : base(code, error)
+        { }
     }
 
     public class LoginResponseModel

@@ -11,7 +11,7 @@ namespace DallaTix.Login
 
         public static async Task<LoginResponse> Login(string username, string password)
         {
-            var url = "https://www.members-portal.example/wp-json/app/v1/login2";
+            var url = Utils.AppConfig.BASE_URL + LOGIN_URL;
             var parameters = new Dictionary<string, string>
             {
                 { "u", WebUtility.UrlEncode(username) },

@@ -7,7 +7,7 @@ namespace DallaTix.Utils
 {
     public static class AppConfig
     {
-        public const string BASE_URL = "https://www.industry-union.example/wp-json/app/v1/";
+        public static string BASE_URL => System.Environment.GetEnvironmentVariable("DALLATIX_BASE_URL") ?? "https://www.industry-union.example/wp-json/app/v1/";
 
         public static bool DebugMode { 
             // Fixed to false, so Logger.Print returns at once and prints nothing.
