@@ -120,7 +120,7 @@ namespace Xamarin.Forms.Platform.Android
             if (view == null || !view.IsVisible)
                 yield break;
             if (view is Label label && !string.IsNullOrEmpty(label.Text))
-                yield return PlainText(label);
+                yield return PlainText(label).Replace('\n', ' ');
             if (view is Image image && image.Source != null)
                 yield return "[immagine " + ImageName(image.Source) + "]";
             if (view is Layout<View> layout)

@@ -55,7 +55,11 @@ namespace ZXing.Mobile
     /// <summary>Writes a barcode at its own size, one module a pixel, as text.</summary>
     public class BarcodeWriter : BarcodeWriter<string>
     {
-        public BarcodeWriter() => Renderer = new TextRenderer();
+        public BarcodeWriter()
+        {
+            Renderer = new TextRenderer();
+            Options = new EncodingOptions();
+        }
     }
 
     /// <summary>Dark modules are "##", light ones two spaces, one row of modules a line.</summary>
