@@ -14,8 +14,6 @@ namespace Xamarin.Forms.Platform.Android
         Page shownTab;
         PageRenderer renderer;
 
-        protected override void OnCreate(Bundle savedInstanceState) => base.OnCreate(savedInstanceState);
-
         protected void LoadApplication(Application application)
         {
             this.application = application;
