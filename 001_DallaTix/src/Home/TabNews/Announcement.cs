@@ -15,28 +15,9 @@ namespace DallaTix.Home.TabNews
 		public bool ToExhaustion { get; set; }
 
 
-		public Announcement(AnnouncementResponseModel.AnnouncementModel model)
+		public Announcement(AnnouncementResponseModel.AnnouncementModel model) : base(model, InfoType.ANNOUNCEMENTS)
 		{
-			Id = model.id;
-			Link = model.link;
-			Title = model.title;
-			try
-			{
-				// Uses the device culture; an unparsable or missing date falls back to
-				// DateTime.MinValue, which then prints as 01/01/0001 in DetailDate.
-				Date = Convert.ToDateTime(model.date);
-
-			}
-			catch (Exception)
-			{
-				Date = DateTime.MinValue;
-			}
-			UrlPdf = model.url_pdf;
-			Content = model.content;
-			ImageLink = model.post_thumbnail;
 			Categories = new System.Collections.Generic.List<int>();
-
-			InfoType = InfoType.ANNOUNCEMENTS;
 
 			// Built even from a null model so Duration is never null; its fields then keep their
 			// defaults.

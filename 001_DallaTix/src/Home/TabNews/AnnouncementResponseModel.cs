@@ -6,22 +6,8 @@ namespace DallaTix.Home.TabNews
     {
 		public List<AnnouncementModel> items { get; set; }
 
-		public class AnnouncementModel
+		public class AnnouncementModel : InfoModel
 		{
-			public int id { get; set; }
-
-			public string link { get; set; }
-
-			public string title { get; set; }
-
-			public string date { get; set; }
-
-			public string content { get; set; }
-
-			public string post_thumbnail { get; set; }
-
-			public string url_pdf { get; set; }
-
 			/// <summary>
 			/// Property names must match the feed's JSON keys, so they keep the feed's spelling and
 			/// casing.

@@ -29,9 +29,6 @@ namespace DallaTix.Home.TabNews
         /// </summary>
         protected virtual Category Category => null;
 
-        public Info()
-        { }
-
         protected Info(InfoModel model, InfoType infoType)
         {
             Id = model.id;
@@ -39,6 +36,8 @@ namespace DallaTix.Home.TabNews
             Title = model.title;
             try
             {
+                // Uses the device culture; an unparsable or missing date falls back to
+                // DateTime.MinValue, which then prints as 01/01/0001 in DetailDate.
                 Date = Convert.ToDateTime(model.date);
             }
             catch (Exception)
@@ -62,7 +61,8 @@ namespace DallaTix.Home.TabNews
     }
 
     /// <summary>
-    /// The fields that every item of the list feeds has.
+    /// The fields that every item of the list feeds has. Property names must match the feed's
+    /// JSON keys.
     /// </summary>
     public class InfoModel
     {
