@@ -22,13 +22,19 @@ namespace DallaTix.Tests
         /// <summary>The web API stand-in, on a free port of this machine, for every test.</summary>
         static AppRunner()
         {
+            var port = FreePort();
+            new ApiServer(port, Path.Combine(AppContext.BaseDirectory, "data")).Start();
+            BaseUrl = $"http://127.0.0.1:{port}{ApiServer.ApiPath}";
+            Environment.SetEnvironmentVariable("DALLATIX_BASE_URL", BaseUrl);
+        }
+
+        public static int FreePort()
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            new ApiServer(port, Path.Combine(AppContext.BaseDirectory, "data")).Start();
-            BaseUrl = $"http://127.0.0.1:{port}{ApiServer.ApiPath}";
-            Environment.SetEnvironmentVariable("DALLATIX_BASE_URL", BaseUrl);
+            return port;
         }
 
         static readonly ResourceManager strings = new ResourceManager("DallaTix.Languages.Lang", typeof(App).Assembly);
