@@ -120,6 +120,11 @@ namespace DallaTix.Tests
             response = await ServerRequest.Instance.Post<LoginResponse>(url, new JObject());
             Assert.Equal(500, response.Error.Code);
             Assert.Equal(Lang("ServerErrorMessage", "Internal Server Error"), response.Error.Message);
+
+            (url, request) = Listen(200, "<html></html>");
+            var unreadable = await ServerRequest.Instance.Get<NewsResponse>(url, null, false);
+            Assert.False(unreadable.Status);
+            Assert.StartsWith(Lang("ServerErrorMessage", "Unexpected character"), unreadable.Error.Message);
         }
 
         [Fact]
@@ -131,6 +136,7 @@ namespace DallaTix.Tests
             Assert.Null(new LoginResponse("{\"status\":false}").Error.Message);
             Assert.Null(new LoginResponse("{\"status\":true,\"token\":\"t\",\"user\":{}}").Error);
             Assert.Null(new NewsResponse(404, "Not Found").Model);
+            Assert.Null(new ServiceCategoryResponse("{\"status\":false,\"error\":\"Token non valido\"}").Model);
         }
     }
 }

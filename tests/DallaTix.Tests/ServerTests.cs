@@ -38,6 +38,10 @@ namespace DallaTix.Tests
             try
             {
                 Assert.Contains(Lang("ServerErrorMessage", "Not Found"), LogIn());
+
+                Environment.SetEnvironmentVariable("DALLATIX_BASE_URL", $"http://127.0.0.1:{FreePort()}/wp-json/app/v1/");
+                var screen = LogIn();
+                Assert.Contains("(fine caricamento)\n+-- " + Lang("Error") + ": " + Lang("ServerErrorMessage", "Connection refused"), screen);
             }
             finally
             {

@@ -61,6 +61,7 @@ namespace DallaTix.Login
                     var user = response.Model;
                     LoggedUser.Instance.Login(Username, Password, user);
                     LoggedUser.Instance.SubscribeToTopic();
+                    autoLogin = false;
                     await Navigation.PushAsync(new HomeTabbedPage());
                 }
                 else

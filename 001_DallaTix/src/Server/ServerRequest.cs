@@ -9,8 +9,8 @@ using Newtonsoft.Json.Linq;
 namespace DallaTix.Server
 {
     /// <summary>
-    /// Shared HTTP client for the API. It returns a typed ServerResponse even on HTTP failure, so
-    /// callers check Status instead of catching status-code errors.
+    /// Shared HTTP client for the API. It returns a typed ServerResponse even on HTTP failure, an
+    /// unreachable server or an unreadable answer, so callers check Status instead of catching errors.
     /// </summary>
     public class ServerRequest
     {
@@ -32,15 +32,29 @@ namespace DallaTix.Server
         {
             // The query string is appended as is; url must not already contain a '?'.
             var completeUrl = $"{url}{GetStringUrlParameters(urlParameters, isTokenRequired)}";
-            var httpResponseMessage = await httpClient.GetAsync(completeUrl);
-            return await ProcessHttpResponseMessage<T>(httpResponseMessage);
+            try
+            {
+                var httpResponseMessage = await httpClient.GetAsync(completeUrl);
+                return await ProcessHttpResponseMessage<T>(httpResponseMessage);
+            }
+            catch (Exception exception)
+            {
+                return ErrorResponse<T>(exception);
+            }
         }
 
         public async Task<T> Post<T>(string url, JObject jsonParameters) where T : ServerResponse
         {
             var content = new StringContent(jsonParameters.ToString(), Encoding.UTF8, CONTENT_TYPE);
-            var httpResponseMessage = await httpClient.PostAsync(url, content);
-            return await ProcessHttpResponseMessage<T>(httpResponseMessage);
+            try
+            {
+                var httpResponseMessage = await httpClient.PostAsync(url, content);
+                return await ProcessHttpResponseMessage<T>(httpResponseMessage);
+            }
+            catch (Exception exception)
+            {
+                return ErrorResponse<T>(exception);
+            }
         }
 
         private async Task<T> ProcessHttpResponseMessage<T>(HttpResponseMessage httpResponseMessage) where T : ServerResponse
@@ -49,7 +63,8 @@ namespace DallaTix.Server
             {
                 var strResponse = await httpResponseMessage.Content.ReadAsStringAsync();
                 // T must have a public constructor taking the response body string. That
-                // constructor parses the JSON, so a malformed body throws here.
+                // constructor parses the JSON, so a malformed body throws here and Get or Post turn
+                // it into a failed response.
                 return (T)Activator.CreateInstance(typeof(T), strResponse);
             }
             else {
@@ -57,6 +72,14 @@ namespace DallaTix.Server
                 // error code.
                 return (T)Activator.CreateInstance(typeof(T), (int)httpResponseMessage.StatusCode, string.Format(Lang.ServerErrorMessage, httpResponseMessage.ReasonPhrase));
             }
+        }
+
+        /// <summary>
+        /// A failed response with code 0, for a request that got no readable answer.
+        /// </summary>
+        private static T ErrorResponse<T>(Exception exception) where T : ServerResponse
+        {
+            return (T)Activator.CreateInstance(typeof(T), 0, string.Format(Lang.ServerErrorMessage, exception.GetBaseException().Message));
         }
 
         private static Dictionary<string, string> GetTokenParameter()

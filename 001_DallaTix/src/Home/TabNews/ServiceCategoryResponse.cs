@@ -10,6 +10,10 @@ namespace DallaTix.Home.TabNews
         public ServiceCategoryResponseModel Model { get; set; }
         public ServiceCategoryResponse(string serverResponse) : base(serverResponse)
         {
+            // A refusal has no "items": Model stays null.
+            if (!Status)
+                return;
+
             // The "items" value must be a JSON object: if it is missing, ToObject throws, and if
             // it is an array, the cast throws.
             var jobject = (JObject)JObject.Parse(serverResponse)["items"];
