@@ -117,7 +117,7 @@ namespace DallaTix.Home
                 OnNewsDownload?.Invoke(this, new DownloadDataEventArgs { DownloadResult = false });
                 return;
             }
-            ServiceCategoryList = ServiceCategory.GetNewsCategoryList(serviceCategoryResponse.Model.items);
+            ServiceCategoryList = ServiceCategory.GetServiceCategoryList(serviceCategoryResponse.Model.items);
 
             ServiceResponse servicesResponse = await GetServiceList();
             if (!servicesResponse.Status)

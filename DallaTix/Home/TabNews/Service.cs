@@ -35,7 +35,7 @@ namespace DallaTix.Home.TabNews
         public ServiceCategory(ServiceCategoryResponseModel.ServiceCategoryModel model) : base(model)
         { }
 
-        public static List<ServiceCategory> GetNewsCategoryList(List<ServiceCategoryResponseModel.ServiceCategoryModel> models)
+        public static List<ServiceCategory> GetServiceCategoryList(List<ServiceCategoryResponseModel.ServiceCategoryModel> models)
         {
             return models.Select(model => new ServiceCategory(model)).ToList();
         }
