@@ -24,14 +24,12 @@ namespace DallaTix
         protected async System.Threading.Tasks.Task ShowAlert(string title, string message, string okText = null)
         {
             await UserDialog.AlertAsync(message, title, okText ?? "Chiudi");
-            return;
         }
 
 
         protected async System.Threading.Tasks.Task ShowErrorAlert(string message)
         {
             await ShowAlert("Errore", message);
-            return;
         }
 
         /// <summary>

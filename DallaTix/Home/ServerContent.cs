@@ -184,9 +184,7 @@ namespace DallaTix.Home
         }
         private async Task<ServiceResponse> GetServiceList()
         {
-            // Unlike the other builders, this URL starts with a space before SERVER_URL. Whether
-            // that works depends on how ServerRequest handles the string.
-            string queryUrl = " " + SERVER_URL + SERVICES_URL;
+            string queryUrl = string.Format("{0}{1}", SERVER_URL, SERVICES_URL);
 
             return await ServerRequest.Instance.Get<ServiceResponse>(queryUrl, null, true);
         }

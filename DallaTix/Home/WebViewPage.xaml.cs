@@ -93,7 +93,7 @@ namespace DallaTix.Home
                 return originalUrl;
             }
 
-            return $"{"https://docs.google.com/viewer?url="}{originalUrl}";
+            return $"https://docs.google.com/viewer?url={originalUrl}";
             
         }
     }

@@ -58,8 +58,7 @@ namespace DallaTix.Login
 
                 if (response.Status)
                 {
-                    var user = response.Model;
-                    LoggedUser.Instance.Login(Username, Password, user);
+                    LoggedUser.Instance.Login(Username, Password, response.Model);
                     LoggedUser.Instance.SubscribeToTopic();
                     autoLogin = false;
                     await Navigation.PushAsync(new HomeTabbedPage());

@@ -18,8 +18,7 @@ namespace DallaTix.Login
                 { "p", WebUtility.UrlEncode(password) },
             };
 
-            var response = await ServerRequest.Instance.Get<LoginResponse>(url, parameters, false);
-            return response;
+            return await ServerRequest.Instance.Get<LoginResponse>(url, parameters, false);
         }
     }
 }

@@ -24,7 +24,6 @@ namespace DallaTix.Preferences
             // Removes every Application property, the username included, not just the password.
             Application.Current.Properties.Clear();
             Xamarin.Essentials.SecureStorage.Remove(PASSWORD_KEY);
-            return;
         }
 
         private string GetSecurePreference(string key)

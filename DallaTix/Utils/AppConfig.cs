@@ -99,7 +99,6 @@ namespace DallaTix.Utils
             // Passes an empty argument array so both overloads go through the same DebugMode
             // check.
             Print(message, new object[0]);
-            return;
         }
 
 

@@ -28,7 +28,7 @@ namespace DallaTix.Home.TabConventions
                 this.Model = new ConventionCategoryResponseModel() { items = listContent };
             }
         }
-        public ConventionCategoryResponse(int code, string errro) : base(code, errro){}
+        public ConventionCategoryResponse(int code, string error) : base(code, error){}
     }
 
     public class ConventionsResponse : ServerResponse

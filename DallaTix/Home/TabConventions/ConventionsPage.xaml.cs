@@ -34,7 +34,6 @@ namespace DallaTix.Home.TabConventions
 
         private void OnConventionsDownload(object sender, DownloadDataEventArgs args)
         {
-            var list = HomeDataManager.ConventionList;
             // Copies the manager's list into a fresh collection rather than sharing it with the
             // page.
             ConventionList = new ObservableCollection<Convention>(HomeDataManager.ConventionList);

@@ -17,7 +17,7 @@ namespace DallaTix.Home.TabNews
 
 		public Announcement(AnnouncementResponseModel.AnnouncementModel model) : base(model, InfoType.ANNOUNCEMENTS)
 		{
-			Categories = new System.Collections.Generic.List<int>();
+			Categories = new List<int>();
 
 			// Built even from a null model so Duration is never null; its fields then keep their
 			// defaults.

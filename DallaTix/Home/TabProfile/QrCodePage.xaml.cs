@@ -23,7 +23,7 @@ namespace DallaTix.Home.TabProfile
 
         public EncodingOptions Options
         {
-            get { return new ZXing.Common.EncodingOptions() { Height = QrSide, Width = QrSide }; }
+            get { return new EncodingOptions() { Height = QrSide, Width = QrSide }; }
         }
 
         public QrCodePage()
